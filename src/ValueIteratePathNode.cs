@@ -42,7 +42,7 @@ namespace VVVV.Nodes
 
 		[Import()]
 		ILogger FLogger;
-        private List<double> points = new List<double>();
+        private List<double> points = new List<double> { 0 };
         private int passed;
         #endregion fields & pins
 
