@@ -34,7 +34,7 @@ namespace VVVV.Nodes
 		ISpread<double> FQueue;
 
         [Output("LookAt Queue")]
-        ISpread<double> FQueue2;
+        ISpread<double> FLookAtQueue;
 
         [Output("Steps Passed")]
         ISpread<int> FPassed;
@@ -51,7 +51,7 @@ namespace VVVV.Nodes
 		{
 			// Calculations here
 			FQueue.SliceCount = FPointsInQueue[0];
-            FQueue2.SliceCount = FPointsInQueue[0];
+            FLookAtQueue.SliceCount = FPointsInQueue[0];
 			FPassed.SliceCount = 1;
 
             if (FNewPath[0])
@@ -84,7 +84,7 @@ namespace VVVV.Nodes
             {
                 FQueue[i] = points[i];
                 // The LookAt queue is the position queue shifted one point ahead.
-                FQueue2[i] = points[i + 1];
+                FLookAtQueue[i] = points[i + 1];
             }
 
             FPassed[0] = passed;
